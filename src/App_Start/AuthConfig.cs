@@ -1,5 +1,4 @@
 using JALNORIO.Models;
-using WebMatrix.WebData;
 
 
 namespace JALNORIO.App_Start

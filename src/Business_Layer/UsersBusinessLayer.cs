@@ -49,12 +49,11 @@ namespace JALNORIO.Business_Layer
         public void SendEmail(string subject, string body, string fromAddress, string toAddress)
         {
             MailMessage mail = new MailMessage(fromAddress, toAddress, subject, body);
-            var client = new SmtpClient("smtp.gmail.com")
+            var client = new SmtpClient(ConfigurationManager.AppSettings["SmtpHost"])
                 {
                     Port = 587
                 };
             var credentials = new NetworkCredential(ConfigurationManager.AppSettings["UserNameReg"], ConfigurationManager.AppSettings["UserP"]);
-            client.UseDefaultCredentials = true;
             client.Credentials = credentials;
             client.EnableSsl = true;
             mail.IsBodyHtml = true;

@@ -6,6 +6,8 @@ using System.Linq;
 
 namespace JALNORIO.Data_Layer.CourseReposiotry
 {
+    using Users = JALNORIO.Models.Users;
+
     public class CourseRepository : GenericRepository<DefaultConnection>, ICourseRepository
     {
         private static readonly DefaultConnection Db = new DefaultConnection();

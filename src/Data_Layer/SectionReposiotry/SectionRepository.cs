@@ -6,6 +6,8 @@ using System.Linq;
 
 namespace JALNORIO.Data_Layer.SectionReposiotry
 {
+    using Users = JALNORIO.Models.Users;
+
     /// <summary>
     /// Each repository holds one static context, so every request in the process shares this
     /// instance and its change tracking.

@@ -7,6 +7,8 @@ using JALNORIO.Models;
 
 namespace JALNORIO.Data_Layer.Teachers
 {
+    using Users = JALNORIO.Models.Users;
+
     /// <summary>
     /// its a repository class which connects with database and deal with teacher data
     /// implements ITeacherRepository and inherits GenericRepository of JALNORIO
@@ -40,6 +42,34 @@ namespace JALNORIO.Data_Layer.Teachers
             
         }
 
+
+        /// <summary>
+        /// gets list of the courses assigned to a teacher
+        /// </summary>
+        /// <param name="id">id of teacher whose courses are required</param>
+        /// <returns>List of the teacher's courses, each with its section</returns>
+        public List<CustomCourseDetails> GetCourseDetailsForTeacher(int id)
+        {
+            try
+            {
+                return (from teacherCourseDetailsObject in Db.DbTeacherCourseDetailsObject
+                    join course in Db.DbCourseObject on teacherCourseDetailsObject.CourseId equals course.CourseId
+                    join section in Db.DbSectionObject on teacherCourseDetailsObject.SectionId equals section.SectionId
+                    where teacherCourseDetailsObject.UserId == id
+                    select new CustomCourseDetails
+                    {
+                        CourseId = course.CourseId,
+                        CourseCode = course.CourseCode,
+                        CourseName = course.CourseName,
+                        SectionId = section.SectionId,
+                        SectionName = section.SectionName
+                    }).ToList();
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
 
         /// <summary>
         /// gets list of all teacher sections according to their id
