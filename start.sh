@@ -50,10 +50,7 @@ if [ ! -f "$SMTP/server.crt" ]; then
     openssl x509 -req -in "$SMTP/server.csr" -CA "$SMTP/ca.crt" -CAkey "$SMTP/ca.key" -CAcreateserial -days 3650 \
         -extfile "$SMTP/san.ext" -out "$SMTP/server.crt" 2>/dev/null
 fi
-if ! cmp -s "$SMTP/ca.crt" /usr/local/share/ca-certificates/jalnorio-smtp-ca.crt; then
-    cp "$SMTP/ca.crt" /usr/local/share/ca-certificates/jalnorio-smtp-ca.crt
-    update-ca-certificates >/dev/null 2>&1
-fi
+cert-sync --quiet "$SMTP/ca.crt"
 pkill -f stubs/smtp_server.py || true
 setsid nohup /usr/bin/python3 stubs/smtp_server.py "$RUN/mail" "$SMTP/server.crt" "$SMTP/server.key" >"$RUN/smtp.log" 2>&1 &
 
