@@ -43,7 +43,7 @@ database() {
 SMTP=$RUN/smtp
 if [ ! -f "$SMTP/server.crt" ]; then
     mkdir -p "$SMTP"
-    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=JALNORIO stand-in CA" \
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=JALNORIO stand-in CA $(date +%s%N)" \
         -keyout "$SMTP/ca.key" -out "$SMTP/ca.crt" 2>/dev/null
     openssl req -newkey rsa:2048 -nodes -subj "/CN=localhost" -keyout "$SMTP/server.key" -out "$SMTP/server.csr" 2>/dev/null
     printf 'subjectAltName=DNS:localhost,DNS:127.0.0.1,IP:127.0.0.1\n' >"$SMTP/san.ext"
