@@ -8,42 +8,15 @@ using System.Device.Location;
 namespace JALNORIO
 {
     /// <summary>
-    /// Holds one amenity; MainPage reads FirstName and loc to draw map pins. Phone and icon may be
-    /// empty.
+    /// Holds one amenity, with the same details as a food outlet: name, address, location, phone
+    /// and icon, the last two possibly empty. MainPage reads FirstName and loc to draw map
+    /// pins.
     /// </summary>
-    public class AmenViewModel
+    public class AmenViewModel : CafeViewModel
     {
-        private string firstName;
-        private string lastName;
-        public GeoCoordinate loc;
-        public string phoneNumber;
-        public string iconSrc;
-
         public AmenViewModel(string first, string last, GeoCoordinate l, string phoneNumber, string ics)
+            : base(first, last, l, phoneNumber, ics)
         {
-            this.firstName = first;
-            this.lastName = last;
-            this.loc = l;
-            this.phoneNumber = phoneNumber;
-            this.iconSrc = ics;
-        }
-
-        public string FirstName
-        {
-            get { return this.firstName; }
-            set { this.firstName = value; }
-        }
-
-        public string LastName
-        {
-            get { return this.lastName; }
-            set { this.lastName = value; }
-        }
-
-        public string IconSrc
-        {
-            get { return this.iconSrc; }
-            set { this.iconSrc = value; }
         }
     }
 }

@@ -30,15 +30,10 @@ namespace JALNORIO
                 HallViewModel hall = Global.Halls[no];
                 ShowDetails(hall.FirstName, hall.LastName, hall.phoneNumber, hall.pageAddress);
             }
-            else if (type == "food")
-            {
-                CafeViewModel food = Global.Food[no];
-                ShowDetails(food.FirstName, food.LastName, food.phoneNumber, "");
-            }
             else
             {
-                AmenViewModel amenity = Global.Amenities[no];
-                ShowDetails(amenity.FirstName, amenity.LastName, amenity.phoneNumber, "");
+                CafeViewModel place = type == "food" ? Global.Food[no] : Global.Amenities[no];
+                ShowDetails(place.FirstName, place.LastName, place.phoneNumber, "");
             }
         }
 
