@@ -29,6 +29,14 @@ fi
 if ! su postgres -c "$PG/pg_ctl -D $RUN/pg/data status" >/dev/null; then
     su postgres -c "$PG/pg_ctl -D $RUN/pg/data -l $RUN/pg/pg.log -o '-c listen_addresses=127.0.0.1 -p 5432 -k $RUN/pg' -w start" >/dev/null
 fi
+# ends the server that this copy started earlier, whose pid the file $1 keeps, if it still runs
+stop() {
+    local pid
+    pid=$(cat "$1" 2>/dev/null) || return 0
+    if kill "$pid" 2>/dev/null; then
+        for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.2; done
+    fi
+}
 sql() { psql -h "$RUN/pg" -U postgres -tAc "$1"; }
 # (re)makes the database named $1 from the schema and seed
 database() {
@@ -51,8 +59,9 @@ if [ ! -f "$SMTP/server.crt" ]; then
         -extfile "$SMTP/san.ext" -out "$SMTP/server.crt" 2>/dev/null
 fi
 cert-sync --quiet "$SMTP/ca.crt"
-pkill -f stubs/smtp_server.py || true
+stop "$RUN/smtp.pid"
 setsid nohup /usr/bin/python3 stubs/smtp_server.py "$RUN/mail" "$SMTP/server.crt" "$SMTP/server.key" >"$RUN/smtp.log" 2>&1 &
+echo $! >"$RUN/smtp.pid"
 
 if [ "${1:-}" = test ]; then
     database jalnorio_test
@@ -62,8 +71,9 @@ fi
 
 # the web application: FastCGI server behind nginx
 dotnet build src/JALNORIO.csproj -nologo -v q
-pkill -f fastcgi-mono-server4 || true
+stop "$RUN/fastcgi.pid"
 setsid nohup fastcgi-mono-server4 /applications=/:"$ROOT/src/" /socket=tcp:127.0.0.1:9000 >"$RUN/fastcgi.log" 2>&1 &
+echo $! >"$RUN/fastcgi.pid"
 mkdir -p "$RUN/nginx"
 cat >"$RUN/nginx/nginx.conf" <<CONF
 worker_processes 1;
