@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using JALNORIO.Business_Layer;
 using JALNORIO.Controllers;
 using JALNORIO.Models;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace JALNORIO.Tests
@@ -70,6 +72,7 @@ namespace JALNORIO.Tests
         public void UpdateProfileSavesTheNewPassword()
         {
             Login("teacher");
+            var created = Db.DbUserObject.AsNoTracking().Single(m => m.UserId == 3).CreationDate;
             var details = new UserDetails { RegisterViewModel = new RegisterModel { FirstName = "Tessa", LastName = "Teacher", Password = "changed", PhoneNumber = "555-0199" } };
 
             Assert.Contains(Green, Message(Controller(new AccountController()).UpdateProfile(details)));
@@ -77,6 +80,7 @@ namespace JALNORIO.Tests
             var user = new UsersBusinessLayer().LoginAuthentication("teacher@jalnorio.example", "changed");
             Assert.Equal("teacher", user.UserName);
             Assert.Equal("Tessa", new UsersBusinessLayer().GetCurrentUserInfo().RegisterViewModel.FirstName);
+            Assert.Equal(created, Db.DbUserObject.AsNoTracking().Single(m => m.UserId == 3).CreationDate);
         }
 
         [Fact]
@@ -84,6 +88,14 @@ namespace JALNORIO.Tests
         {
             Login("teacher");
             var details = new UserDetails { RegisterViewModel = new RegisterModel { FirstName = "Tessa" } };
+
+            Assert.Contains(Red, Message(Controller(new AccountController()).UpdateProfile(details)));
+        }
+
+        [Fact]
+        public void UpdateProfileWithoutALoginIsRefused()
+        {
+            var details = new UserDetails { RegisterViewModel = new RegisterModel { FirstName = "Tessa", Password = "changed" } };
 
             Assert.Contains(Red, Message(Controller(new AccountController()).UpdateProfile(details)));
         }

@@ -48,6 +48,12 @@ namespace JALNORIO.Tests
             var layer = new TeacherBusinessLayer();
 
             Assert.Contains("<td>Tess</td><td>Teacher</td><td>teacher@jalnorio.example</td>", layer.GetTeachersInfo());
+
+            var details = new UsersBusinessLayer().GetRequestedOneUserInfo("3");
+            details.RegisterViewModel.ModelId = 3;
+            details.RegisterViewModel.FirstName = "Tessa";
+            new UsersBusinessLayer().UpdateUsersInfo(details);
+            Assert.Contains("<td>Tessa</td>", new TeacherBusinessLayer().GetTeachersInfo());
             Assert.Contains("CS101</td><td>Programming</td><td style=\"text-align:center;\">A</td>", layer.GetCourseDetails("3"));
         }
 

@@ -33,6 +33,11 @@ namespace JALNORIO.Tests
             Assert.Contains("<td>student</td><td>Student</td>", rows);
             Assert.Contains("<td>teacher</td><td>Teacher</td>", rows);
             Assert.Contains("EditUser(\"3\")", rows);
+
+            var details = NewUser(3, "teacher2");
+            details.RegisterViewModel.FirstName = "<b>New</b>";
+            _layer.UpdateUsersInfo(details);
+            Assert.Contains("<td>&lt;b&gt;New&lt;/b&gt;</td>", _layer.GetAllUsersInfo());
         }
 
         [Fact]

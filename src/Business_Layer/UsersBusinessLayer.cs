@@ -57,7 +57,11 @@ namespace JALNORIO.Business_Layer
             client.Credentials = credentials;
             client.EnableSsl = true;
             mail.IsBodyHtml = true;
-            client.Send(mail);
+            using (mail)
+            using (client)
+            {
+                client.Send(mail);
+            }
         }
 
         public string RetrievePassword(string email)
@@ -119,12 +123,12 @@ namespace JALNORIO.Business_Layer
             {
                 tableRow = tableRow + "<tr>";
                 tableRow = tableRow + "<td style=\"text-align:center;\">" + (objUsersList.IndexOf(objUser) + 1) + "</td>";
-                tableRow = tableRow + "<td>" + objUser.FirstName + "</td>";
-                tableRow = tableRow + "<td>" + objUser.LastName + "</td>";
-                tableRow = tableRow + "<td>" + objUser.EmailAddress + "</td>";
-                tableRow = tableRow + "<td>" + objUser.UserName + "</td>";
-                tableRow = tableRow + "<td>" + objUser.RoleName + "</td>";
-                tableRow = tableRow + "<td>" + objUser.PhoneNumber + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.FirstName) + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.LastName) + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.EmailAddress) + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.UserName) + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.RoleName) + "</td>";
+                tableRow = tableRow + "<td>" + HttpUtility.HtmlEncode(objUser.PhoneNumber) + "</td>";
                 tableRow = tableRow + "<td>" + objUser.CreationDate + "</td>";
                 tableRow = tableRow + "<td>" + objUser.LastUpdated + "</td>";
                 tableRow = tableRow + "<td style=\"text-align:center;\"><img src='../Images/edit.png' style='cursor:pointer;' title=\"Edit User\" onclick='EditUser(\"" + objUser.UserId + "\");' /><img src='../Images/delete_icon.png' style='cursor:pointer;padding-left:2em' title=\"Delete User\" onclick='DeleteUser(\"" + objUser.UserId + "\",this);' /></td>";
@@ -139,7 +143,7 @@ namespace JALNORIO.Business_Layer
             {
                 FirstName = user.RegisterViewModel.FirstName,
                 LastName = user.RegisterViewModel.LastName,
-                CreationDate = DateTime.Now,
+                CreationDate = _usersRepository.GetSingleRowById<Users>(_currentUser.UserId).CreationDate,
                 EmailAddress = _currentUser.EmailAddress,
                 Password = user.RegisterViewModel.Password,
                 PhoneNumber = user.RegisterViewModel.PhoneNumber,

@@ -71,6 +71,10 @@ namespace JALNORIO.Controllers
         [HttpPost]
         public ActionResult UpdateProfile(UserDetails user)
         {
+            if (Session["User"] == null)
+            {
+                return Json(new { ValidationMessage = "<p style=\"color:red;font-weight:bold;\">Profile is not Updated successfully. Please try again later.</p>" }, JsonRequestBehavior.AllowGet);
+            }
             return Json(new { ValidationMessage = "" + _objUserBusinessLayer.UpdateProfile(user) }, JsonRequestBehavior.AllowGet);
         }
     }

@@ -10,7 +10,7 @@ namespace JALNORIO.Data_Layer.CourseReposiotry
 
     public class CourseRepository : GenericRepository<DefaultConnection>, ICourseRepository
     {
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         public List<Users> GetAllTeachersInfo()
         {

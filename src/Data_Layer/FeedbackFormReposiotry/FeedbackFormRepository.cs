@@ -8,7 +8,7 @@ namespace JALNORIO.Data_Layer.FeedbackFormReposiotry
 {
     public class FeedbackFormRepository: GenericRepository<DefaultConnection>, IFeedbackFormRepository
     {
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         public List<Course> GetAllCourses(int id)
         {

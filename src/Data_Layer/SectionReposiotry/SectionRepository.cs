@@ -9,12 +9,12 @@ namespace JALNORIO.Data_Layer.SectionReposiotry
     using Users = JALNORIO.Models.Users;
 
     /// <summary>
-    /// Each repository holds one static context, so every request in the process shares this
-    /// instance and its change tracking.
+    /// Each repository holds a context of its own, so each request has its own instance and its
+    /// own change tracking.
     /// </summary>
     public class SectionRepository : GenericRepository<DefaultConnection>, ISectionRepository
     {
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         public List<Users> GetAllTeachersInfo()
         {

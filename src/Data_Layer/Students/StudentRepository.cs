@@ -8,7 +8,7 @@ namespace JALNORIO.Data_Layer.Students
 {
     public class StudentRepository : GenericRepository<DefaultConnection>, IStudentRepository
     {
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         /// <summary>
         /// Users with the student role id 2, with their roll number, semester and department name.

@@ -16,10 +16,10 @@ namespace JALNORIO.Data_Layer.Teachers
     public class TeacherRepository : GenericRepository<DefaultConnection>, ITeacherRepository
     {
         /// <summary>
-        /// One context instance is shared by every call and every repository object for the life of
-        /// the process, so entities it has loaded stay tracked between calls.
+        /// Each repository object has a context of its own, made with it for one request, so entities
+        /// it has loaded stay tracked only between that object's calls.
         /// </summary>
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         /// <summary>
         /// gets list of all teachers 
@@ -172,7 +172,8 @@ namespace JALNORIO.Data_Layer.Teachers
                 var objData = Db.DbTeacherCourseDetailsObject.FirstOrDefault(m => m.CourseId == courseId && m.SectionId == sectionId && m.UserId == userId);
                 Db.DbTeacherCourseDetailsObject.Remove(objData);
                 // Nothing reaches the database until this call, and false is returned if saving
-                // fails after Remove has already marked the row as deleted.
+                // fails after Remove has already marked the row as deleted in this object's own
+                // context, which no later request saves.
                 Db.SaveChanges();
                 return true;
             }

@@ -11,7 +11,7 @@ namespace JALNORIO.Data_Layer.Users
 
     public class UsersRepository : GenericRepository<DefaultConnection>, IUsersRepository
     {
-        private static readonly DefaultConnection Db = new DefaultConnection();
+        private readonly DefaultConnection Db = new DefaultConnection();
 
         /// <summary>
         /// "Email" looks the value up among the email addresses, "DisplayName" among the user names.
