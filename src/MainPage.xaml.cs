@@ -161,9 +161,9 @@ namespace JALNORIO
         {
             switch (gw.Status)
             {
-                // The map and pins are updated only while the status is Initializing; Ready and
-                // Disabled fall through to default and change nothing.
-                case GeoPositionStatus.Initializing:
+                // The map and pins are updated only once the status is Ready, when the position is
+                // known; Initializing and Disabled fall through to default and change nothing.
+                case GeoPositionStatus.Ready:
                     myLoc = gw.Position.Location;
                     mainMap.Center = myLoc;
                     pgBar.Visibility = Visibility.Collapsed;
@@ -213,6 +213,10 @@ namespace JALNORIO
          * */
         void showPins(object sender, RoutedEventArgs e)//show pins when checkbox is toggled
         {
+            if (myLoc == null)//no position yet: the pins are drawn when it arrives
+            {
+                return;
+            }
             // The map is cleared first, so the user pin and the pins that follow are rebuilt from
             // scratch on every toggle.
             mainMap.Children.Clear();
@@ -307,11 +311,15 @@ namespace JALNORIO
                 grid.Visibility = Visibility.Visible;
                 showPolicy.Visibility = Visibility.Collapsed;
                 MapText.Visibility = Visibility.Visible; // visible again
-                // A new watcher is made on every tap, but handlers are hooked up only while no
-                // position is known yet, so a later tap starts no tracking.
-                gw = new GeoCoordinateWatcher();
+                // A watcher is made and hooked up only while no position is known yet, so a later
+                // tap starts no tracking; one that got no position is disposed for its successor.
                 if (myLoc == null)
                 {
+                    if (gw != null)
+                    {
+                        gw.Dispose();
+                    }
+                    gw = new GeoCoordinateWatcher();
                     this.gw.StatusChanged += new EventHandler<GeoPositionStatusChangedEventArgs>(gw_StatusChanged);
                     gw.PositionChanged += new EventHandler<GeoPositionChangedEventArgs<GeoCoordinate>>(gw_PositionChanged);
                     // The false argument means no permission prompt is shown, and the call waits
