@@ -169,8 +169,7 @@ namespace JALNORIO.Business_Layer
         public Course GetOneCourseInfo(string id)
         {
 
-            var objDetails = _courseRepository.GetSingleRowById<Course>(Convert.ToInt32(id));
-            return objDetails;
+            return _courseRepository.GetSingleRowById<Course>(Convert.ToInt32(id));
         }
         /// <summary>
         /// Delete Course

@@ -125,8 +125,7 @@ namespace JALNORIO.Business_Layer
         public Departments GetOneDepartmentInfo(string id)
         {
             // Convert.ToInt32 throws on text that is not a number, and turns a null id into 0.
-            var objUser = _departmentRepository.GetSingleRowById<Departments>(Convert.ToInt32(id));
-            return objUser;
+            return _departmentRepository.GetSingleRowById<Departments>(Convert.ToInt32(id));
         }
 
         /// <summary>

@@ -127,8 +127,7 @@ namespace JALNORIO.Business_Layer
         /// <returns>FeedbackForm details</returns>
         public FeedbackForm GetOneQuestionInFeedbackForm(string id)
         {
-            var objUser = _feedbackformRepository.GetSingleRowById<FeedbackForm>(Convert.ToInt32(id));
-            return objUser;
+            return _feedbackformRepository.GetSingleRowById<FeedbackForm>(Convert.ToInt32(id));
         }
 
         /// <summary>

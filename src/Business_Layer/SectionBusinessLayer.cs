@@ -109,8 +109,7 @@ namespace JALNORIO.Business_Layer
         /// <returns>Section details</returns>
         public Section GetOneSectionInfo(string id)
         {
-            var objUser = _sectionRepository.GetSingleRowById<Section>(Convert.ToInt32(id));
-            return objUser;
+            return _sectionRepository.GetSingleRowById<Section>(Convert.ToInt32(id));
         }
 
         /// <summary>

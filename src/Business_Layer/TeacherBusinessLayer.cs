@@ -18,7 +18,7 @@ namespace JALNORIO.Business_Layer
         {
         }
 
-        private readonly UserSession _currentUser = (UserSession) (HttpContext.Current.Session["User"]);
+        private readonly UserSession _currentUser = (UserSession)HttpContext.Current.Session["User"];
 
         public TeacherBusinessLayer(ITeacherRepository teacherRepo)
         {

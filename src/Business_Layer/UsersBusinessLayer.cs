@@ -90,7 +90,7 @@ namespace JALNORIO.Business_Layer
 
         public UserDetails GetCurrentUserInfo()
         {
-            var objUser = _usersRepository.GetSingleRowById<Users>(Convert.ToInt32(_currentUser.UserId));
+            var objUser = _usersRepository.GetSingleRowById<Users>(_currentUser.UserId);
             var objRegisterModel = new RegisterModel
                 {
                     FirstName = objUser.FirstName,
@@ -110,7 +110,7 @@ namespace JALNORIO.Business_Layer
             {
                 return objUserDetails;
             }
-            var objStudent = _usersRepository.GetSingleRowById<StudentAttributes>(Convert.ToInt32(_currentUser.UserId));
+            var objStudent = _usersRepository.GetSingleRowById<StudentAttributes>(_currentUser.UserId);
             objUserDetails.StudentViewModel = objStudent;
             return objUserDetails;
         }

@@ -49,10 +49,8 @@ namespace JALNORIO.Data_Layer.FeedbackFormReposiotry
             {
                 // A non-null result means this user already has a result row for the course; null
                 // means none exists or the query threw.
-                var data =
-                    Db.DbFeedbackFormResultsObject.FirstOrDefault(
-                        m => m.CourseId == courseId && m.UserId == userId);
-                return data;
+                return Db.DbFeedbackFormResultsObject.FirstOrDefault(
+                    m => m.CourseId == courseId && m.UserId == userId);
             }
             catch (Exception ex)
             {
@@ -66,10 +64,8 @@ namespace JALNORIO.Data_Layer.FeedbackFormReposiotry
             {
                 // Matches on course and user only, so if the student has several rows for one
                 // course the first found is returned.
-                var data =
-                    Db.DbStudentCourseDetailsObject.FirstOrDefault(
-                        m => m.CourseId == courseId && m.UserId == userId);
-                return data;
+                return Db.DbStudentCourseDetailsObject.FirstOrDefault(
+                    m => m.CourseId == courseId && m.UserId == userId);
             }
             catch (Exception ex)
             {
