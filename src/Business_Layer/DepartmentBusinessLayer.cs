@@ -70,8 +70,8 @@ namespace JALNORIO.Business_Layer
         public List<SelectListItem> GetAllDepartmentForDropDownList()
         {
             // Sorted by name so the dropdown lists departments alphabetically.
-            var objCourseDepartment = _departmentRepository.GetAll<Departments>().OrderBy(m => m.DepartmentName);
-            return (from t in objCourseDepartment select new SelectListItem()
+            var objDepartments = _departmentRepository.GetAll<Departments>().OrderBy(m => m.DepartmentName);
+            return (from t in objDepartments select new SelectListItem()
             {
                 // Invariant culture keeps the posted value a plain integer string that
                 // Convert.ToInt32 can read back.
@@ -88,7 +88,7 @@ namespace JALNORIO.Business_Layer
         public string UpdateDepartmentInfo(Departments objDepartmentModel)
         {
             var status = false;
-            var userInfo = new Departments
+            var department = new Departments
             {
                 DepartmentId = objDepartmentModel.DepartmentId,
                 DepartmentName = objDepartmentModel.DepartmentName
@@ -101,16 +101,16 @@ namespace JALNORIO.Business_Layer
                 // The stored creation date is read so the edit does not overwrite it with the
                 // default value of the new object.
                 var objData = _departmentRepository.GetSingleRowById<Departments>(objDepartmentModel.DepartmentId);
-                userInfo.CreationDate = objData.CreationDate;
-                userInfo.LastUpdated = DateTime.Now;
-                status = _departmentRepository.Edit(userInfo);
+                department.CreationDate = objData.CreationDate;
+                department.LastUpdated = DateTime.Now;
+                status = _departmentRepository.Edit(department);
                 return status
                     ? "<p style=\"color:green;font-weight:bold;\">Department is Updated successfully.</p>"
                     : "<p style=\"color:red;font-weight:bold;\">Department is not Updated successfully. Please try again later.</p>";
             }
             // New rows get only a creation date; LastUpdated is left unset until the first edit.
-            userInfo.CreationDate = DateTime.Now;
-            status = _departmentRepository.Add(userInfo);
+            department.CreationDate = DateTime.Now;
+            status = _departmentRepository.Add(department);
             return status
                 ? "<p style=\"color:green;font-weight:bold;\">Department is Added successfully.</p>"
                 : "<p style=\"color:red;font-weight:bold;\">Department is not Added successfully. Please try again later.</p>";

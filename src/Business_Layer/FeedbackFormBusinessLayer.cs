@@ -35,16 +35,16 @@ namespace JALNORIO.Business_Layer
         /// <returns></returns>
         public List<CustomFeedbackFormResults> GetAllQuestions()
         {
-            var listResutl = new List<CustomFeedbackFormResults>();
+            var listResult = new List<CustomFeedbackFormResults>();
             var objFeedbackForm = _feedbackformRepository.GetAll<FeedbackForm>();
             // Only the id and text are copied, giving the student form the question list without
             // the timestamps.
-            listResutl.AddRange(objFeedbackForm.Select(objData => new CustomFeedbackFormResults
+            listResult.AddRange(objFeedbackForm.Select(objData => new CustomFeedbackFormResults
             {
                 QuestionId = objData.QuestionId,
                 QuestionText = objData.QuestionText
             }));
-            return listResutl;
+            return listResult;
         }
         /// <summary>
         /// this method return all FeedbackForm questions for admin portal
@@ -94,7 +94,7 @@ namespace JALNORIO.Business_Layer
         public string UpdateFeedbackForm(FeedbackForm objFeedbackFormModel)
         {
             var status = false;
-            var userInfo = new FeedbackForm
+            var question = new FeedbackForm
             {
                 QuestionId = objFeedbackFormModel.QuestionId,
                 QuestionText = objFeedbackFormModel.QuestionText
@@ -105,15 +105,15 @@ namespace JALNORIO.Business_Layer
             if (objFeedbackFormModel.QuestionId != 0)
             {
                 var objData = _feedbackformRepository.GetSingleRowById<FeedbackForm>(objFeedbackFormModel.QuestionId);
-                userInfo.CreationDate = objData.CreationDate;
-                userInfo.LastUpdated = DateTime.Now;
-                status = _feedbackformRepository.Edit(userInfo);
+                question.CreationDate = objData.CreationDate;
+                question.LastUpdated = DateTime.Now;
+                status = _feedbackformRepository.Edit(question);
                 return status
                     ? "<p style=\"color:green;font-weight:bold;\">Question is Updated successfully.</p>"
                     : "<p style=\"color:red;font-weight:bold;\">Question is not Updated successfully. Please try again later.</p>";
             }
-            userInfo.CreationDate = DateTime.Now;
-            status = _feedbackformRepository.Add(userInfo);
+            question.CreationDate = DateTime.Now;
+            status = _feedbackformRepository.Add(question);
             return status
                 ? "<p style=\"color:green;font-weight:bold;\">Question is Added successfully.</p>"
                 : "<p style=\"color:red;font-weight:bold;\">Question is not Added successfully. Please try again later.</p>";

@@ -58,8 +58,8 @@ namespace JALNORIO.Business_Layer
         public List<SelectListItem> GetAllSectionForDropDownList()
         {
             // Ordered by section name for the dropdown.
-            var objCourseSection = _sectionRepository.GetAll<Section>().OrderBy(m => m.SectionName);
-            return (from t in objCourseSection
+            var objSections = _sectionRepository.GetAll<Section>().OrderBy(m => m.SectionName);
+            return (from t in objSections
                 select new SelectListItem()
                 {
                     Text = t.SectionName,
@@ -75,7 +75,7 @@ namespace JALNORIO.Business_Layer
         public string UpdateSectionInfo(Section objSectionModel)
         {
             var status = false;
-            var userInfo = new Section
+            var section = new Section
             {
                 SectionId = objSectionModel.SectionId,
                 SectionName = objSectionModel.SectionName
@@ -86,16 +86,16 @@ namespace JALNORIO.Business_Layer
             {
                 // Reloaded to carry over the original creation date into the edited row.
                 var objData = _sectionRepository.GetSingleRowById<Section>(objSectionModel.SectionId);
-                userInfo.CreationDate = objData.CreationDate;
-                userInfo.LastUpdated = DateTime.Now;
-                status = _sectionRepository.Edit(userInfo);
+                section.CreationDate = objData.CreationDate;
+                section.LastUpdated = DateTime.Now;
+                status = _sectionRepository.Edit(section);
                 return status
                     ? "<p style=\"color:green;font-weight:bold;\">Section is Updated successfully.</p>"
                     : "<p style=\"color:red;font-weight:bold;\">Section is not Updated successfully. Please try again later.</p>";
             }
             // Only inserts set CreationDate; LastUpdated stays unset until an edit.
-            userInfo.CreationDate = DateTime.Now;
-            status = _sectionRepository.Add(userInfo);
+            section.CreationDate = DateTime.Now;
+            status = _sectionRepository.Add(section);
             return status
                 ? "<p style=\"color:green;font-weight:bold;\">Section is Added successfully.</p>"
                 : "<p style=\"color:red;font-weight:bold;\">Section is not Added successfully. Please try again later.</p>";

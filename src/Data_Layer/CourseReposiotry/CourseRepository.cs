@@ -37,8 +37,8 @@ namespace JALNORIO.Data_Layer.CourseReposiotry
                 var studentList = Db.DbStudentAttributesObject.Where(m => m.DepartmentId == id).ToList();
                 // Only students with role id 2 are kept, so attribute rows for other roles are
                 // dropped.
-                var data = studentList.Join(Db.DbUserObject, userList => userList.UserId,
-                    user => user.UserId, (userList, user) => new {userList, user})
+                var data = studentList.Join(Db.DbUserObject, student => student.UserId,
+                    user => user.UserId, (student, user) => new {student, user})
                     .Where(i => i.user.RoleId == 2).Select(i => new {i.user.UserId, i.user.FirstName, i.user.LastName})
                     .ToList();
 

@@ -84,9 +84,9 @@ namespace JALNORIO.Data_Layer.Teachers
 
                 // Distinct is needed because the join yields one row per assigned course, so a
                 // teacher with three courses in one section would see that section three times.
-                var objResult = (from teacherSectionDetailsObject in Db.DbTeacherCourseDetailsObject
-                    join section in Db.DbSectionObject on teacherSectionDetailsObject.SectionId equals section.SectionId
-                    where teacherSectionDetailsObject.UserId == id
+                var objResult = (from teacherCourseDetailsObject in Db.DbTeacherCourseDetailsObject
+                    join section in Db.DbSectionObject on teacherCourseDetailsObject.SectionId equals section.SectionId
+                    where teacherCourseDetailsObject.UserId == id
                     select new { section.SectionId, section.SectionName }).Distinct().OrderBy(m => m.SectionName).ToList();
 
                 // The anonymous projection is copied into new Section objects, so the returned
