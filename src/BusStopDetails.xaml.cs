@@ -40,8 +40,7 @@ namespace JALNORIO
             PageTitle.Text = searched.busStopName;
             ApplicationTitle.Text = "JALNORIO Shuttle Bus Services";
             ApplicationTitle.Foreground = new SolidColorBrush(Colors.White);
-            bool b = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
-            if (b == true)
+            if (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
                 WebClient w = new WebClient();
                 // The handler gets only the event args; any error is handled through e.Error
@@ -75,8 +74,6 @@ namespace JALNORIO
             Status.Text = "UPDATED";
             pb.Visibility = Visibility.Collapsed;
             Status.Visibility = Visibility.Collapsed;
-            string myResult = e.Result;
-
             StringBuilder sb = new StringBuilder();
 
             RegexOptions options = RegexOptions.IgnoreCase | RegexOptions.Singleline;
@@ -85,14 +82,14 @@ namespace JALNORIO
             // breaks.
             Regex r = new Regex(@"<body>(?<theBody>.*)</body>", options);
 
-            Match m = r.Match(myResult);
+            Match m = r.Match(e.Result);
             if (m.Success)
             {
                 string inputStr = m.Groups["theBody"].Value.Trim();
                 // Each line of the response is split on the literal "<br />", so a different break
                 // tag leaves it unsplit.
                 string[] parsedStr = inputStr.Split(new string[] { "<br />" }, StringSplitOptions.None);
-                int index1 = 0;
+                int index = 0;
                 string subStr="";
                 int numberOfTimes_displayNextTiming = 0;
                 int numberOfTimes_displayRoute = 0;
@@ -105,8 +102,8 @@ namespace JALNORIO
                             // The substring starts 10 characters after the prefix, so text before
                             // "Route JALNORIO-" is dropped. If the prefix is missing, IndexOf
                             // gives -1 and the cut starts at 9.
-                            index1 = p.IndexOf("Route JALNORIO-");
-                            subStr = p.Substring(index1 + 10);
+                            index = p.IndexOf("Route JALNORIO-");
+                            subStr = p.Substring(index + 10);
                             // Both branches set the same text blocks; they differ only in the
                             // newline added to sb, and sb is never displayed.
                             if (sb.Length == 0)
@@ -140,8 +137,8 @@ namespace JALNORIO
                         }
                         else if (p.Contains("Bus Stop"))
                         {
-                            index1 = p.IndexOf("Bus");
-                            subStr = p.Substring(index1);
+                            index = p.IndexOf("Bus");
+                            subStr = p.Substring(index);
                             if (sb.Length == 0)
                             {
                                 sb.Append(subStr);
@@ -155,8 +152,8 @@ namespace JALNORIO
                         }
                         else if (p.Contains("Next"))
                         {
-                            index1 = p.IndexOf("Next");
-                            subStr = p.Substring(index1);
+                            index = p.IndexOf("Next");
+                            subStr = p.Substring(index);
                             // The check runs before "Next bus:" is removed, so an unavailable
                             // entry becomes "No service".
                             if (subStr.Contains("Not available"))

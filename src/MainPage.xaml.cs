@@ -303,8 +303,7 @@ namespace JALNORIO
         private void ShowMap_Click(object sender, RoutedEventArgs e)
         {
             if (pgBar.Visibility == Visibility.Visible) { pgBar.Visibility = Visibility.Collapsed; }
-            bool b = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
-            if (b)
+            if (System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
             {
                 mainMap.Visibility = Visibility.Visible;
                 ShowMap.Visibility = Visibility.Collapsed;
